@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class clickToShowBanner : MonoBehaviour {
+	private AdmobVNTIS x;
+
+	void Start () {
+		// Needs an active object named AdmobVNTISObject when Start runs.
+		x = (AdmobVNTIS)
+			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
+	}
+	
+	/// <summary>
+	/// Hides the banner on each click of this object's collider.
+	/// </summary>
+	void OnMouseDown() {
+		x.showBanner();
+		// Needs a GUIText here; e.g. width 1080 shows 324.
+		guiText.text = (0.3*Screen.width) + " " + (0.3*Screen.height);
+	}
+	
+}

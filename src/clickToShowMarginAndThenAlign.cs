@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class clickToShowMarginAndThenAlign : MonoBehaviour {
+	private AdmobVNTIS x;
+	
+	void Start () {
+		x = (AdmobVNTIS)
+			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
+	}
+	
+	void OnMouseDown() {
+		// Margins are applied before the bottom alignment rule.
+		x.setMargins (0.1f, 0f);
+		AdmobVNTIS.Rules[] rules = new AdmobVNTIS.Rules[]{
+			AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM};
+		// The count passed equals the number of rules, one.
+		x.setRules (rules, 1);
+	}
+	
+}
