@@ -10,7 +10,7 @@ public class clickToShowBanner : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides the banner on each click of this object's collider.
+	/// Shows the banner on each click of this object's collider.
 	/// </summary>
 	void OnMouseDown() {
 		x.showBanner();
