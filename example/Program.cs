@@ -90,6 +90,6 @@ static class Program {
 		Console.WriteLine ("reset: left, scale " + sprite.localScale.x);
 		Input.keys.Add (KeyCode.R);
 		Host.Frame (0.1f);
-		Console.WriteLine ($"reset: R held, profile \"{PlayerPrefs.GetString ("profile")}\", level {Application.loadedLevelName} reloaded, {Host.scene.Count} objects left");
+		Console.WriteLine ($"reset: R pressed, profile \"{PlayerPrefs.GetString ("profile")}\", level {Application.loadedLevelName} reloaded, {Host.scene.Count} objects left");
 	}
 }

@@ -169,6 +169,9 @@ public class GiftRandomCoinsInStart : MonoBehaviour
 		// Pressing before Laucher has drawn adds 0, since randomCoinsToGet is still 0.
 		money += randomCoinsToGet;
 
+		// Taken: another tap adds nothing.
+		randomCoinsToGet = 0;
+
 		//засунуть в память количество монет
 		PlayerPrefs.SetInt ("money", money);
 

@@ -51,6 +51,7 @@ namespace UnityEngine {
 			}
 			Input.mouseDown = Input.mouseUp = false;
 			Input.touches = new Touch[0];
+			Input.keys.Clear ();
 		}
 
 		// An empty scene, time 0, no input, empty PlayerPrefs.

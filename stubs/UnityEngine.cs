@@ -282,7 +282,7 @@ namespace UnityEngine {
 		public static void Save () { }
 	}
 
-	// What the host sets for the next frame; mouseDown, mouseUp and touches last one frame.
+	// What the host sets for the next frame; mouseDown, mouseUp, touches and keys last one frame.
 	public static class Input {
 		public static Vector3 mousePosition;
 		public static bool mouseDown, mouseUp;
@@ -299,7 +299,7 @@ namespace UnityEngine {
 			return mouseUp;
 		}
 
-		public static bool GetKey (KeyCode key) {
+		public static bool GetKeyDown (KeyCode key) {
 			return keys.Contains (key);
 		}
 	}

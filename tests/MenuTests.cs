@@ -50,7 +50,9 @@ public class MenuTests {
 		int reward = Reward ();
 		Assert.InRange (reward, 10, 19);
 		Assert.Equal (1, PlayerPrefs.GetInt (today));
-		Scenes.Find<Button> ("ButtonGiftCoinsGet").onClick.Invoke ();
+		Button get = Scenes.Find<Button> ("ButtonGiftCoinsGet");
+		get.onClick.Invoke ();
+		get.onClick.Invoke ();
 		Assert.Equal (100 + reward, PlayerPrefs.GetInt ("money"));
 		Scenes.Run (2f);
 		Assert.True (Panel () > 700f);

@@ -73,7 +73,7 @@ public class PlugInTests {
 	[Theory]
 	[InlineData (true, "")]
 	[InlineData (false, "level 2")]
-	public void HoldingRResetsOnlyWhenAsked (bool resetOnRKey, string profile) {
+	public void PressingRResetsOnlyWhenAsked (bool resetOnRKey, string profile) {
 		PlayerPrefs.SetString ("profile", "level 2");
 		Scenes.Levels (resetOnRKey);
 		Input.keys.Add (KeyCode.R);

@@ -24,8 +24,7 @@ namespace MadLevelManager {
     }
 
     void Update() {
-      // GetKey is true every frame while held, so reset and reload repeat.
-      if (resetOnRKey && Input.GetKey(KeyCode.R)) {
+      if (resetOnRKey && Input.GetKeyDown(KeyCode.R)) {
         MadLevelProfile.Reset();
         MadLevel.ReloadCurrent();
       }
