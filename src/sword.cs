@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 internal enum DirectionType
@@ -81,8 +80,7 @@ public class sword : MonoBehaviour
 	/// </summary>
 	private void DefineSword()
 	{
-		int @int = PlayerPrefs.GetInt("player");
-		switch (@int)
+		switch (PlayerPrefs.GetInt("player"))
 		{
 		case 0:
 			renderlizer.material.color = new Color32(158, 61, 61, byte.MaxValue);
@@ -109,7 +107,7 @@ public class sword : MonoBehaviour
 	{
 		// Loops the simple clip on audio1 for as long as the blade is held, since IsGet is only
 		// true between press and release.
-		if (!base.audio.isPlaying && IsGet)
+		if (!audio.isPlaying && IsGet)
 		{
 			audio1.clip = simple;
 			audio1.Play();
@@ -138,8 +136,8 @@ public class sword : MonoBehaviour
 				}
 				// Unpauses audio here because PauseListener may have paused every source globally.
 				AudioListener.pause = false;
-				AudioSource.PlayClipAtPoint(start, base.gameObject.transform.position, 0.8f);
-				base.gameObject.GetComponent<Animator>().SetInteger("pos", 1);
+				AudioSource.PlayClipAtPoint(start, gameObject.transform.position, 0.8f);
+				gameObject.GetComponent<Animator>().SetInteger("pos", 1);
 				DoorAnimator.SetInteger("pos", 1);
 				IsGet = true;
 				isPressed = true;
@@ -148,10 +146,10 @@ public class sword : MonoBehaviour
 			else if (Input.GetMouseButtonUp(0))
 			{
 				isPressed = false;
-				AudioSource.PlayClipAtPoint(start, base.gameObject.transform.position, 0.8f);
+				AudioSource.PlayClipAtPoint(start, gameObject.transform.position, 0.8f);
 				audio1.Stop();
 				audio2.Stop();
-				base.gameObject.GetComponent<Animator>().SetInteger("pos", 2);
+				gameObject.GetComponent<Animator>().SetInteger("pos", 2);
 				DoorAnimator.SetInteger("pos", 2);
 				IsGet = false;
 				directionType = DirectionType.None;
@@ -192,7 +190,7 @@ public class sword : MonoBehaviour
 			}
 			// Runs on every frame that the game is not over, so a released blade keeps easing
 			// toward the last target.
-			base.transform.rotation = Quaternion.Slerp(base.transform.rotation, target, Time.deltaTime * 2f);
+			transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 2f);
 		}
 		// Only single-finger touches drive swipes; multi-touch is ignored entirely.
 		if (Input.touchCount != 1 || GameControllerLevels.gameOver)
@@ -220,8 +218,8 @@ public class sword : MonoBehaviour
 				i = 0;
 			}
 			AudioListener.pause = false;
-			AudioSource.PlayClipAtPoint(start, base.gameObject.transform.position, 0.8f);
-			base.gameObject.GetComponent<Animator>().SetInteger("pos", 1);
+			AudioSource.PlayClipAtPoint(start, gameObject.transform.position, 0.8f);
+			gameObject.GetComponent<Animator>().SetInteger("pos", 1);
 			DoorAnimator.SetInteger("pos", 1);
 			Handheld.Vibrate();
 			startPos = touch.position;
@@ -233,10 +231,10 @@ public class sword : MonoBehaviour
 			startPos = touch.position;
 			break;
 		case TouchPhase.Ended:
-			AudioSource.PlayClipAtPoint(start, base.gameObject.transform.position, 0.8f);
+			AudioSource.PlayClipAtPoint(start, gameObject.transform.position, 0.8f);
 			audio1.Stop();
 			audio2.Stop();
-			base.gameObject.GetComponent<Animator>().SetInteger("pos", 2);
+			gameObject.GetComponent<Animator>().SetInteger("pos", 2);
 			DoorAnimator.SetInteger("pos", 2);
 			IsGet = false;
 			directionType = DirectionType.None;
@@ -244,10 +242,10 @@ public class sword : MonoBehaviour
 			break;
 		case TouchPhase.Moved:
 		{
-			Vector2 vector = touch.position - startPos;
+			Vector2 drag = touch.position - startPos;
 			// The dominant axis of the drag picks vertical or horizontal rotation; ties count as
 			// vertical.
-			if (Mathf.Abs(vector.y) >= Mathf.Abs(vector.x))
+			if (Mathf.Abs(drag.y) >= Mathf.Abs(drag.x))
 			{
 				if (Mathf.Abs(touch.position.y - startPos.y) >= minSwipeDist && !audio2.isPlaying)
 				{
@@ -258,12 +256,12 @@ public class sword : MonoBehaviour
 				// open after hitting CubeDown.
 				if (touch.position.y > startPos.y && (UnBlockDirectionType == DirectionType.Up || UnBlockDirectionType == DirectionType.None))
 				{
-					base.transform.Rotate(-Vector3.left * (Time.deltaTime * speed));
+					transform.Rotate(-Vector3.left * (Time.deltaTime * speed));
 					directionType = DirectionType.Up;
 				}
 				else if (touch.position.y < startPos.y && (UnBlockDirectionType == DirectionType.Down || UnBlockDirectionType == DirectionType.None))
 				{
-					base.transform.Rotate(Vector3.left * (Time.deltaTime * speed));
+					transform.Rotate(Vector3.left * (Time.deltaTime * speed));
 					directionType = DirectionType.Down;
 				}
 			}
@@ -277,12 +275,12 @@ public class sword : MonoBehaviour
 				if (touch.position.x > startPos.x && (UnBlockDirectionType == DirectionType.Right || UnBlockDirectionType == DirectionType.None))
 				{
 					directionType = DirectionType.Right;
-					base.transform.Rotate(-Vector3.forward * (Time.deltaTime * speed));
+					transform.Rotate(-Vector3.forward * (Time.deltaTime * speed));
 				}
 				else if (touch.position.x < startPos.x && (UnBlockDirectionType == DirectionType.Left || UnBlockDirectionType == DirectionType.None))
 				{
 					directionType = DirectionType.Left;
-					base.transform.Rotate(Vector3.forward * (Time.deltaTime * speed));
+					transform.Rotate(Vector3.forward * (Time.deltaTime * speed));
 				}
 			}
 			break;
@@ -331,8 +329,8 @@ public class sword : MonoBehaviour
 		// catches.
 		if (col.name == "bulled(Clone)")
 		{
-			UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(goExplodeEffect, col.gameObject.transform.position, Quaternion.identity) as GameObject, 2f);
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(Instantiate(goExplodeEffect, col.gameObject.transform.position, Quaternion.identity), 2f);
+			Destroy(col.gameObject);
 			GameControllerLevels.currentBallsCollected++;
 			// Pays 6 coins per catch in Levels, 4 in TimePlay and 2 in FreePlay; any other mode
 			// pays nothing but still counts the ball.
