@@ -1,18 +1,18 @@
 using UnityEngine;
 
 public class clickToHideBanner : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS admob;
 	
 	/// <summary>
 	/// Needs an active object named AdmobVNTISObject when Start runs.
 	/// </summary>
 	void Start () {
-		x = (AdmobVNTIS)
+		admob = (AdmobVNTIS)
 			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
 	}
 	
 	void OnMouseDown() {
-		x.hideBanner ();
+		admob.hideBanner ();
 	}
 	
 }

@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class clickToShowBanner : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS admob;
 
 	void Start () {
 		// Needs an active object named AdmobVNTISObject when Start runs.
-		x = (AdmobVNTIS)
+		admob = (AdmobVNTIS)
 			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
 	}
 	
@@ -13,7 +13,7 @@ public class clickToShowBanner : MonoBehaviour {
 	/// Shows the banner on each click of this object's collider.
 	/// </summary>
 	void OnMouseDown() {
-		x.showBanner();
+		admob.showBanner();
 		// Needs a GUIText here; e.g. width 1080 shows 324.
 		guiText.text = (0.3*Screen.width) + " " + (0.3*Screen.height);
 	}

@@ -1,19 +1,19 @@
 using UnityEngine;
 
 public class clickToShowMargin : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS admob;
 	
 	/// <summary>
 	/// Needs an active object named AdmobVNTISObject when Start runs.
 	/// </summary>
 	void Start () {
-		x = (AdmobVNTIS)
+		admob = (AdmobVNTIS)
 			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
 	}
 	
 	void OnMouseDown() {
 		// Fractional margins, same 0.3 as clickToShowBanner displays.
-		x.setMargins (0.3f, 0.3f);
+		admob.setMargins (0.3f, 0.3f);
 	}
 	
 }

@@ -1,20 +1,20 @@
 using UnityEngine;
 
 public class clickToShowMarginAndThenAlign : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS admob;
 	
 	void Start () {
-		x = (AdmobVNTIS)
+		admob = (AdmobVNTIS)
 			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
 	}
 	
 	void OnMouseDown() {
 		// Margins are applied before the bottom alignment rule.
-		x.setMargins (0.1f, 0f);
+		admob.setMargins (0.1f, 0f);
 		AdmobVNTIS.Rules[] rules = new AdmobVNTIS.Rules[]{
 			AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM};
 		// The count passed equals the number of rules, one.
-		x.setRules (rules, 1);
+		admob.setRules (rules, 1);
 	}
 	
 }

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class clickToShowRules : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS admob;
 	
 	void Start () {
-		x = (AdmobVNTIS)
+		admob = (AdmobVNTIS)
 			GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
 	}
 	
@@ -16,7 +16,7 @@ public class clickToShowRules : MonoBehaviour {
 			AdmobVNTIS.Rules.ALIGN_PARENT_LEFT,
 			AdmobVNTIS.Rules.CENTER_VERTICAL};
 		// The count passed equals the number of rules, two.
-		x.setRules (rules, 2);
+		admob.setRules (rules, 2);
 	}
 	
 }

@@ -27,7 +27,7 @@ public class sword : MonoBehaviour
 
 	public MeshRenderer renderlizer_sphere;
 
-	private bool IsGet;
+	private bool isHeld;
 
 	public AudioSource audio1;
 
@@ -105,9 +105,9 @@ public class sword : MonoBehaviour
 
 	private void Update()
 	{
-		// Loops the simple clip on audio1 for as long as the blade is held, since IsGet is only
+		// Loops the simple clip on audio1 for as long as the blade is held, since isHeld is only
 		// true between press and release.
-		if (!audio.isPlaying && IsGet)
+		if (!audio.isPlaying && isHeld)
 		{
 			audio1.clip = simple;
 			audio1.Play();
@@ -139,7 +139,7 @@ public class sword : MonoBehaviour
 				AudioSource.PlayClipAtPoint(start, gameObject.transform.position, 0.8f);
 				gameObject.GetComponent<Animator>().SetInteger("pos", 1);
 				DoorAnimator.SetInteger("pos", 1);
-				IsGet = true;
+				isHeld = true;
 				isPressed = true;
 				currentMouseState = MouseState.down;
 			}
@@ -151,7 +151,7 @@ public class sword : MonoBehaviour
 				audio2.Stop();
 				gameObject.GetComponent<Animator>().SetInteger("pos", 2);
 				DoorAnimator.SetInteger("pos", 2);
-				IsGet = false;
+				isHeld = false;
 				directionType = DirectionType.None;
 				GenerateSphera.IsGenerateBulled = false;
 				// Mouse up only becomes the up state after at least one frame of holding; the next
@@ -223,7 +223,7 @@ public class sword : MonoBehaviour
 			DoorAnimator.SetInteger("pos", 1);
 			Handheld.Vibrate();
 			startPos = touch.position;
-			IsGet = true;
+			isHeld = true;
 			break;
 		case TouchPhase.Stationary:
 			// Resetting the origin while the finger rests makes each swipe measured from the last
@@ -236,7 +236,7 @@ public class sword : MonoBehaviour
 			audio2.Stop();
 			gameObject.GetComponent<Animator>().SetInteger("pos", 2);
 			DoorAnimator.SetInteger("pos", 2);
-			IsGet = false;
+			isHeld = false;
 			directionType = DirectionType.None;
 			GenerateSphera.IsGenerateBulled = false;
 			break;
